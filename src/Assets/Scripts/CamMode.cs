@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public enum CamMode
+{
+	PlayGame,
+	MoveBack,
+	Death,
+	Stopped
+}

@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+public class Control_GarbageCollector : MonoBehaviour
+{
+    public void update()
+    {
+        //GC.Collect time interval
+        if (Time.frameCount % 60 == 0)
+            GC.Collect();
+    }
+}
