@@ -55,7 +55,7 @@ public class Trex_Script : MonoBehaviour {
         animation["EndLevel"].wrapMode = WrapMode.Loop;
         animation["Intro"].wrapMode = WrapMode.Loop;
         animation["Roar"].wrapMode = WrapMode.Loop;
-        animation["StopTurn"].wrapMode = WrapMode.Loop;
+        animation["StopTurn"].wrapMode = WrapMode.Once;
         animation["TitleWalk"].wrapMode = WrapMode.Loop;
 
 		//Start up position

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Control_GarbageCollector : MonoBehaviour
 {
-    public void update()
+    public void Update()
     {
         //GC.Collect time interval
         if (Time.frameCount % 60 == 0)
