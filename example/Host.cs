@@ -33,7 +33,7 @@ public static class Host
 	public static bool Do(string line)
 	{
 		string[] words = line.Trim().Split(new[] { ' ' }, 2);
-		string arg = words.Length > 1 ? words[1] : "";
+		string arg = words.Length > 1 ? words[1] : "", scene = Player.scene;
 		switch (words[0]) {
 		case "wait":
 			for (int i = (int)Math.Round(float.Parse(arg) / Player.step); i > 0; i--) Player.Frame();
@@ -63,7 +63,6 @@ public static class Host
 		case "load":
 			int index;
 			Player.Load(int.TryParse(arg, out index) ? (object)index : arg);
-			Player.Frame();
 			break;
 		case "pause":
 		case "resume":
@@ -79,6 +78,8 @@ public static class Host
 			Console.WriteLine("commands: wait SECONDS, click NAME, hover NAME, hold BUTTON, release BUTTON, press KEY, type TEXT, load SCENE, pause, resume, seed N, quit");
 			break;
 		}
+		// the screen shows a newly loaded scene once it has run a frame
+		if (Player.scene != scene) Player.Frame();
 		return true;
 	}
 

@@ -183,14 +183,16 @@ namespace UnityEngine
 	{
 		public Vector3 center, size;
 
+		internal float top { get { return transform.position.y + center.y + size.y / 2; } }
+
 		internal bool Holds(Vector3 p)
 		{
 			Vector3 c = transform.position + center;
-			return Math.Abs(p.x - c.x) <= size.x / 2 && Math.Abs(p.z - c.z) <= size.z / 2 && p.y >= c.y - size.y / 2 && p.y < c.y + size.y / 2;
+			return Math.Abs(p.x - c.x) <= size.x / 2 && Math.Abs(p.z - c.z) <= size.z / 2 && p.y >= c.y - size.y / 2 && p.y < top;
 		}
 	}
 
-	// a point at the object's position: lifted to the top of a solid box it ends inside, told of each trigger box it enters
+	// a point at the object's position: lifted to the top of a solid box it ends inside or falls through, told of each trigger box it enters
 	public class CharacterController : Collider
 	{
 		public bool isGrounded;
@@ -198,11 +200,12 @@ namespace UnityEngine
 
 		public void Move(Vector3 motion)
 		{
+			float from = transform.position.y;
 			Vector3 p = transform.position + motion;
 			List<BoxCollider> boxes = Player.Components<BoxCollider>();
 			isGrounded = false;
-			foreach (BoxCollider box in boxes.Where(b => !b.isTrigger && b.Holds(p))) {
-				p.y = box.transform.position.y + box.center.y + box.size.y / 2;
+			foreach (BoxCollider box in boxes.Where(b => !b.isTrigger && (b.Holds(p) || (from >= b.top && b.Holds(new Vector3(p.x, b.top - 0.01f, p.z)))))) {
+				p.y = box.top;
 				isGrounded = true;
 			}
 			transform.position = p;
