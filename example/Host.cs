@@ -63,6 +63,7 @@ public static class Host
 		case "load":
 			int index;
 			Player.Load(int.TryParse(arg, out index) ? (object)index : arg);
+			scene = null;
 			break;
 		case "pause":
 		case "resume":

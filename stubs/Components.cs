@@ -204,7 +204,7 @@ namespace UnityEngine
 			Vector3 p = transform.position + motion;
 			List<BoxCollider> boxes = Player.Components<BoxCollider>();
 			isGrounded = false;
-			foreach (BoxCollider box in boxes.Where(b => !b.isTrigger && (b.Holds(p) || (from >= b.top && b.Holds(new Vector3(p.x, b.top - 0.01f, p.z)))))) {
+			foreach (BoxCollider box in boxes.Where(b => !b.isTrigger && (b.Holds(p) || (from >= b.top && p.y < b.top && b.Holds(new Vector3(p.x, b.top - 0.01f, p.z)))))) {
 				p.y = box.top;
 				isGrounded = true;
 			}
