@@ -1,11 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class LevelTests : Game
 {
-	static int Pieces() { return Player.objects.Count(o => o.name.EndsWith("(Clone)") && o.GetComponent<BoxCollider>() != null); }
+	static List<GameObject> Pieces() { return Player.objects.FindAll(o => o.name.EndsWith("(Clone)") && o.GetComponent<BoxCollider>() != null); }
 
 	static void PlayLevel(int level)
 	{
@@ -20,8 +21,8 @@ public class LevelTests : Game
 	public void RandomLevelHasCheckPointHalfwayAndEndsInTheCave()
 	{
 		Run("seed 3", "load Level_RandomMap");
-		Assert.Equal(28 + 1, Pieces());
-		var pieces = Player.objects.Where(o => o.name.EndsWith("(Clone)") && o.GetComponent<BoxCollider>() != null).ToList();
+		List<GameObject> pieces = Pieces();
+		Assert.Equal(28 + 1, pieces.Count);
 		Assert.Equal("CheckPoint(Clone)", pieces[14].name);
 		Assert.Equal("EndCave(Clone)", pieces.Last().name);
 		Assert.Equal(pieces.Last().transform.position.x - 33, PlayerCharacter.ProgressMapLength);
@@ -32,12 +33,12 @@ public class LevelTests : Game
 	public void PiecesGrowWithTheLevelAndSpecialsComeFromLevelThree()
 	{
 		PlayLevel(2);
-		Assert.Equal(30 + 1, Pieces());
+		Assert.Equal(30 + 1, Pieces().Count);
 		PlayLevel(3);
-		Assert.Equal(32 + 2, Pieces());
+		Assert.Equal(32 + 2, Pieces().Count);
 		Assert.NotNull(Find("SpecialGap(Clone)"));
 		PlayLevel(12);
-		Assert.Equal(48 + 2, Pieces());
+		Assert.Equal(48 + 2, Pieces().Count);
 	}
 
 	[Fact]
