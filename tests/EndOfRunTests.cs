@@ -160,5 +160,9 @@ public class EndOfRunTests : Game
 		h.submitHighScore();
 		Assert.Equal(new[] { "Bronto 1000", "Stego 900", "Tricera 800", "Rex 700", "Ptero 700", "Raptor 600" }, Entries().Take(6));
 		Assert.Equal("Allo 200", Entries()[9]);
+		string[] table = Entries();
+		PlayerPrefs.SetInt("PlayerScore", 50);
+		h.submitHighScore();
+		Assert.Equal(table, Entries());
 	}
 }

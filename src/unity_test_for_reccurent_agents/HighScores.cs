@@ -79,7 +79,7 @@ public	void Update () {
 		scre[8] = PlayerPrefs.GetInt("leaderboardScore9");
 		scre[9] = PlayerPrefs.GetInt("leaderboardScore10");
 		int MyScore = PlayerPrefs.GetInt("PlayerScore");
-		int LocI = 0;
+		int LocI = 10;
 		for(int i = 9; i>-1; i--)
 		{
 			if(scre[i]<=MyScore){LocI = i;}
