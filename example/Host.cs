@@ -1,5 +1,6 @@
 // The host: Unity's player loop at a fixed step of 1/30 s from scene 0, and a text console for a person's input.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
@@ -9,6 +10,7 @@ using UnityEngine;
 public static class Host
 {
 	static GameObject hovered;
+	static List<AudioSource> paused = new List<AudioSource>();
 
 	public static void Main()
 	{
@@ -36,7 +38,9 @@ public static class Host
 		string arg = words.Length > 1 ? words[1] : "", scene = Player.scene;
 		switch (words[0]) {
 		case "wait":
-			for (int i = (int)Math.Round(float.Parse(arg) / Player.step); i > 0; i--) Player.Frame();
+			float seconds;
+			if (!float.TryParse(arg, out seconds)) goto default;
+			for (int i = (int)Math.Round(seconds / Player.step); i > 0; i--) Player.Frame();
 			break;
 		case "click":
 			if (!Player.Click(arg)) Console.WriteLine("no button " + arg);
@@ -67,11 +71,20 @@ public static class Host
 			break;
 		case "pause":
 		case "resume":
-			if (words[0] == "pause") Player.Components<AudioSource>().ForEach(a => a.Pause());
+			// the sounds that the application's pause stops play again when it resumes
+			if (words[0] == "pause") {
+				paused.AddRange(Player.Components<AudioSource>().Where(a => a.isPlaying));
+				paused.ForEach(a => a.Pause());
+			} else {
+				paused.ForEach(a => a.Play());
+				paused.Clear();
+			}
 			Player.objects.ToList().ForEach(o => Player.Send(o, "OnApplicationPause", words[0] == "pause"));
 			break;
 		case "seed":
-			UnityEngine.Random.seed = int.Parse(arg);
+			int seed;
+			if (!int.TryParse(arg, out seed)) goto default;
+			UnityEngine.Random.seed = seed;
 			break;
 		case "quit":
 			return false;

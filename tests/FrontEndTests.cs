@@ -9,6 +9,7 @@ public class FrontEndTests : Game
 	{
 		Assert.Equal("Bronto", PlayerPrefs.GetString("leaderboard1"));
 		Assert.Equal("Spino", PlayerPrefs.GetString("leaderboard10"));
+		Assert.StartsWith("commands:", Log("wait", "seed"));
 		Run("wait 1.75");
 		Assert.Null(GameObject.FindWithTag("ScreenFade"));
 		Assert.Contains("FadeOut(Clone) draws at alpha 0.03", Run("wait 0.1"));

@@ -233,12 +233,14 @@ public class CheckPointAndPauseTests : Game
 	}
 
 	[Fact]
-	public void MusicComesBackWithTheApplication()
+	public void MusicAndSoundsComeBackWithTheApplication()
 	{
-		Run("load Level_RandomMap", "wait 0.3", "pause");
+		Run("load Level_RandomMap", "wait 0.3", "hold Jump", "pause");
 		Assert.False(Playing("LevelMusic"));
+		Assert.False(Playing("JumpSound"));
 		Run("resume");
 		Assert.True(Playing("LevelMusic"));
+		Assert.True(Playing("JumpSound"));
 		Run("press p", "pause", "resume");
 		Assert.False(Playing("LevelMusic"));
 	}
