@@ -189,8 +189,6 @@ public class PlayerCharacter : MonoBehaviour
 	
 	public virtual void Update() {
 		
-		bool SwapToMiddle_ = true;
-		
 		if(Paused == 0) {
 			
 			switch(charMode) {
@@ -230,7 +228,7 @@ public class PlayerCharacter : MonoBehaviour
 				case PlayerMode.Jump:
 					
 					// we watch for landing
-					if(charController.isGrounded == SwapToMiddle_)  {
+					if(charController.isGrounded)  {
 						charMode = PlayerMode.Land;
 						animation.Play(AnimString_Land);
 						if(SFX_On == 0) LandSound.audio.Play();
@@ -402,14 +400,13 @@ public class PlayerCharacter : MonoBehaviour
 			
 			MasterControlScript.Score = (int)Score;
 			
-			int _TrexX = 100;
 			Vector3 TempTrexPos = Trex_Script.charController.transform.position;
-			TempTrexPos.x = _TrexX;
+			TempTrexPos.x = 100;
 			Trex_Script.charController.transform.position = TempTrexPos;
 			
 			EggMesh.renderer.enabled = false;
 			
-			GameObject FadeInScript = (GameObject)Instantiate(FadeInPrefab);
+			Instantiate(FadeInPrefab);
 			Instantiate(GameOverMenuPrefab);
 		}
 		
@@ -436,25 +433,20 @@ public class PlayerCharacter : MonoBehaviour
 		//char speed
 		foreach(AnimationState state in animation) state.speed = moveSpeed;
 		
-		float SaveCheckpoint_X = CheckPointRestart.x;
-		
 		AddScore = 1;
 		animation.Play(AnimString_idle);
 		
 		//Reset Trex Values
-		float TrexX = CheckPointRestart.x + 23;
 		Vector3 TempTrexPos = Trex_Script.charController.transform.position;
-		TempTrexPos.x = TrexX;
+		TempTrexPos.x = CheckPointRestart.x + 23;
 		Trex_Script.charController.transform.position = TempTrexPos;
 		
-		float TrexY = CheckPointRestart.y - 5.6f;
 		TempTrexPos = Trex_Script.charController.transform.position;
-		TempTrexPos.y = TrexY;
+		TempTrexPos.y = CheckPointRestart.y - 5.6f;
 		Trex_Script.charController.transform.position = TempTrexPos;
 		
-		float TrexZ = 8.5f;
 		TempTrexPos = Trex_Script.charController.transform.position;
-		TempTrexPos.z = TrexZ;
+		TempTrexPos.z = 8.5f;
 		Trex_Script.charController.transform.position = TempTrexPos;
 		
 		Trex_Script.DinoMode = dinoMode.Chase;
