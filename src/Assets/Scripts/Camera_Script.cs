@@ -15,7 +15,7 @@ public class Camera_Script : MonoBehaviour{
 
 	public void Start()
 	{
-		transform.position = target.transform.position;
+		transform.position = target.position;
 		thisTransform = transform;
 		moveSpeed = MasterControlScript.GameSpeed;
 		runSpeed = -30 * moveSpeed;
@@ -27,20 +27,17 @@ public class Camera_Script : MonoBehaviour{
 		switch(CMode)
 		{
 			case CamMode.MoveBack:
-			float x1 = transform.position.x + 8 * CSpeed * Time.deltaTime; 
 			Vector3 x1V = transform.position;
-			x1V.x = x1;
+			x1V.x = transform.position.x + 8 * CSpeed * Time.deltaTime;
 			transform.position = x1V;
 			
-			float y1 = transform.position.z + 6 * CSpeed * Time.deltaTime; 
-			Vector3 y1V = transform.position;
-			y1V.z = y1;
-			transform.position = y1V;
-			
-			float z1 = transform.position.y + 2 * CSpeed * Time.deltaTime; 
 			Vector3 z1V = transform.position;
-			z1V.y = z1;
+			z1V.z = transform.position.z + 6 * CSpeed * Time.deltaTime;
 			transform.position = z1V;
+			
+			Vector3 y1V = transform.position;
+			y1V.y = transform.position.y + 2 * CSpeed * Time.deltaTime;
+			transform.position = y1V;
 			
 			if(CSpeedDir == 1)
 				CSpeed += 0.5f * Time.deltaTime;
@@ -55,14 +52,12 @@ public class Camera_Script : MonoBehaviour{
 			
 			break;
 			case CamMode.PlayGame:
-			float x = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
 			Vector3 xV = transform.position;
-			xV.x = x;
+			xV.x = Mathf.SmoothDamp(thisTransform.position.x, target.position.x, ref velocity.x, smoothTime);
 			thisTransform.position = xV;
 
-			float y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
 			Vector3 yV = transform.position;
-			yV.y = y;
+			yV.y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
 			thisTransform.position = yV;
 			
 			break;
@@ -70,14 +65,12 @@ public class Camera_Script : MonoBehaviour{
 				runSpeed += DeathSlide * Time.deltaTime * moveSpeed;
 				if(runSpeed > 0)
 					runSpeed = 0;
-				float x2 = thisTransform.position.x + runSpeed * Time.deltaTime;
 				Vector3 xV2 = transform.position;
-				xV2.x = x2;
+				xV2.x = thisTransform.position.x + runSpeed * Time.deltaTime;
 				thisTransform.position = xV2;
 
-				float y2 = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
 				Vector3 yV2 = transform.position;
-				yV2.y = y2;
+				yV2.y = Mathf.SmoothDamp(thisTransform.position.y, target.position.y, ref velocity.y, smoothTime);
 				thisTransform.position = yV2;
 			
 			break;
