@@ -8,48 +8,40 @@ public class PauseMenu_QuitButton_Script : MonoBehaviour {
 		Time.timeScale = 1;
 		GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
 		Destroy( MasterControlGO );
-		GameObject temp = null;
-		temp = GameObject.FindWithTag("ScoreObject");
-		Destroy(temp);
-		GameObject temp1 = null;
-		temp1 = GameObject.FindWithTag("LivesObject");
-		Destroy(temp1);
+		GameObject ScoreGO = GameObject.FindWithTag("ScoreObject");
+		Destroy(ScoreGO);
+		GameObject LivesGO = GameObject.FindWithTag("LivesObject");
+		Destroy(LivesGO);
 		Application.LoadLevel(0);
 	}
 	
 	void OnMouseOver () {
 		
-		float a = 0.6f;
 		Color tempColor = guiTexture.color; 
-		tempColor.r = a ; 
+		tempColor.r = 0.6f ; 
 		guiTexture.color = tempColor ;
 		
-		float b = 0.6f;
 		tempColor = guiTexture.color; 
-		tempColor.g = b ; 
+		tempColor.g = 0.6f ; 
 		guiTexture.color = tempColor ;
 		
-		float c = 0.6f;
 		tempColor = guiTexture.color; 
-		tempColor.b = c ; 
+		tempColor.b = 0.6f ; 
 		guiTexture.color = tempColor ;
 	}
 	
 	void OnMouseExit () {
 		
-		float a = 0.5f;
 		Color tempColor = guiTexture.color; 
-		tempColor.r = a ; 
+		tempColor.r = 0.5f ; 
 		guiTexture.color = tempColor ;
 		
-		float b = 0.5f;
 		tempColor = guiTexture.color; 
-		tempColor.g = b ; 
+		tempColor.g = 0.5f ; 
 		guiTexture.color = tempColor ;
 		
-		float c = 0.5f;
 		tempColor = guiTexture.color; 
-		tempColor.b = c ; 
+		tempColor.b = 0.5f ; 
 		guiTexture.color = tempColor ;
 	}
 }

@@ -25,37 +25,31 @@ public class PauseMenu_ReturnButton_Script : MonoBehaviour {
 
 	void OnMouseOver () {
 
-		float a = 0.6f;
 		Color tempColor = guiTexture.color; 
-		tempColor.r = a ; 
+		tempColor.r = 0.6f ; 
 		guiTexture.color = tempColor ;
 
-		float b = 0.6f;
 		tempColor = guiTexture.color; 
-		tempColor.g = b ; 
+		tempColor.g = 0.6f ; 
 		guiTexture.color = tempColor ;
 
-		float c = 0.6f;
 		tempColor = guiTexture.color; 
-		tempColor.b = c ; 
+		tempColor.b = 0.6f ; 
 		guiTexture.color = tempColor ;
 	}
 
 	void OnMouseExit () {
 
-		float a = 0.5f;
 		Color tempColor = guiTexture.color; 
-		tempColor.r = a ; 
+		tempColor.r = 0.5f ; 
 		guiTexture.color = tempColor ;
 		
-		float b = 0.5f;
 		tempColor = guiTexture.color; 
-		tempColor.g = b ; 
+		tempColor.g = 0.5f ; 
 		guiTexture.color = tempColor ;
 		
-		float c = 0.5f;
 		tempColor = guiTexture.color; 
-		tempColor.b = c ; 
+		tempColor.b = 0.5f ; 
 		guiTexture.color = tempColor ;
 	}
 

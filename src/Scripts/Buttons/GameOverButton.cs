@@ -9,16 +9,14 @@ public class GameOverButton : MonoBehaviour {
 		
 	public void OnMouseDown(){
     		Time.timeScale = 1;
-    		GameObject GOm = GameObject.FindWithTag("MasterControl");
-    		Destroy(GOm);
+    		GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
+    		Destroy(MasterControlGO);
     		
-			GameObject GOcomma = null;
-    		GOcomma = GameObject.FindWithTag("ScoreObject");
-    		Destroy(GOcomma);
+			GameObject ScoreGO = GameObject.FindWithTag("ScoreObject");
+    		Destroy(ScoreGO);
     		
-			GameObject GOd = null;
-    		GOd = GameObject.FindWithTag("LivesObject");
-    		Destroy(GOd);
+			GameObject LivesGO = GameObject.FindWithTag("LivesObject");
+    		Destroy(LivesGO);
 			
 			Application.LoadLevel(0);
     	}
