@@ -14,17 +14,17 @@ public class ChekPointText_Script : MonoBehaviour {
 	   	TextAlpha = 2.2f;
 		TextWidth = 20;
 		TextHeight = 8;
-		TextY = (int)Screen.height / 12 * -1;
+		TextY = Screen.height / 12 * -1;
 	}
 	
 	public void OnGUI()
 	{
 	    GUI.color = new Color(1,1,1,Mathf.Clamp(TextAlpha,0,1f));
 		if(TextAlpha < 1.8f){
-			GUI.DrawTexture(new Rect((int)Screen.width / 2 - TextWidth,(int)Screen.height / 2 + TextY - TextHeight,TextWidth * 2,TextHeight * 2), TextTexture);	
+			GUI.DrawTexture(new Rect(Screen.width / 2 - TextWidth,Screen.height / 2 + TextY - TextHeight,TextWidth * 2,TextHeight * 2), TextTexture);	
 			TextWidth += TextWidth * 2 * Time.deltaTime;
 			TextHeight += TextHeight * 2 * Time.deltaTime;
-			TextY -= (int)Screen.height / 8 * Time.deltaTime;
+			TextY -= Screen.height / 8 * Time.deltaTime;
 		}
 		TextAlpha -= 1 * Time.deltaTime;
 
