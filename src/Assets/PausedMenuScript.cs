@@ -27,8 +27,7 @@ public class PausedMenuScript : MonoBehaviour
 		{
 			Time.timeScale = 1;
 			Destroy( this.GetComponent( typeof(MasterControlScript) ) );
-			GameObject MasterControlGO = null;
-			MasterControlGO = GameObject.FindWithTag("MasterControl");
+			GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
 			Destroy( MasterControlGO );
 			Application.LoadLevel("StartScreen");
 

@@ -64,9 +64,8 @@ public class GameOverMenuScript : MonoBehaviour
 		{  		
 			submitHighScore ();   
 			Destroy(GetComponent(typeof(MasterControlScript)));
-    		GameObject GO = null;
-    		GO = GameObject.FindWithTag("MasterControl");
-    		Destroy(GO);
+    		GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
+    		Destroy(MasterControlGO);
 			
 			Application.LoadLevel("StartScreen");
 		}

@@ -18,12 +18,10 @@ public class HowToPlayControl_Script : MonoBehaviour {
 	
 public	void OnGUI(){
 	if(GUI.Button(new Rect( Screen.width - 140, Screen.height - 50, 128, 40 ), "BACK", BackGuiStyle)){
-			Component TmpController = GetComponent(typeof(MasterControlScript));
-			Destroy(TmpController);
+			Destroy(GetComponent(typeof(MasterControlScript)));
 			
-			GameObject MControl = null;
-			MControl = GameObject.FindWithTag("MasterControl");
-			Destroy(MControl);
+			GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
+			Destroy(MasterControlGO);
 			
 			Application.LoadLevel("StartScreen");
 		}

@@ -102,9 +102,8 @@ public	void Update () {
 			if(BonusTimer<=0)
 			{
 				BonusMode = -1;
-				GameObject MControl = null;
-				MControl = GameObject.FindWithTag("MasterControl");
-				MControl.SendMessage("NextLevel");
+				GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
+				MasterControlGO.SendMessage("NextLevel");
 			}
 		}
 	}

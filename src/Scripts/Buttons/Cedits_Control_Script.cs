@@ -10,12 +10,11 @@ public class Cedits_Control_Script : MonoBehaviour
 	public GUIStyle ButtonGUIStyle;
 	
 	public void OnGUI(){
-		if(GUI.Button(new Rect((int)Screen.width - 140,(int)Screen.height - 50,128,40),"BACK",ButtonGUIStyle))
+		if(GUI.Button(new Rect(Screen.width - 140,Screen.height - 50,128,40),"BACK",ButtonGUIStyle))
 		{
 			Destroy(GetComponent(typeof(MasterControlScript)));
-    		GameObject GO = null;
-    		GO = GameObject.FindWithTag("MasterControl");
-    		Destroy(GO);
+    		GameObject MasterControlGO = GameObject.FindWithTag("MasterControl");
+    		Destroy(MasterControlGO);
 			Application.LoadLevel("StartScreen");
 		}
 	}
