@@ -4,7 +4,7 @@ using UnityEngine;
 public class LevelCompleteScript : MonoBehaviour {
 
 	public float BonusTimer = 0.2f;
-	public object BonusAmmount;
+	public int BonusAmmount;
 	public int BonusInc = 1;
 	public GameObject BonusAmmountPrefab;
 	public GameObject BonusAmmountGO;
@@ -72,13 +72,13 @@ public	void Update () {
 			{
 				BonusInc +=1;
 				BonusTimer = 0.3f;
-				if(BonusInc > (int)BonusAmmount)
+				if(BonusInc > BonusAmmount)
 				{
 					BonusMode = 2;
 					BonusTimer = 0.65f;
 					Score = Score + ((BonusInc-1)*100);
-					GameObject CoinsNum = GameObject.FindWithTag("ScoreObject");
-					CoinsNum.guiText.text = "Score : " + string.Format(" {0:00000#}", Score);
+					GameObject ScoreObject = GameObject.FindWithTag("ScoreObject");
+					ScoreObject.guiText.text = "Score : " + string.Format(" {0:00000#}", Score);
 					
 					MasterControlScript.Score = Score;
 				}
