@@ -8,10 +8,6 @@ public class StartPaused : MonoBehaviour
 	public GameObject CaveManGO;
 	public float Timer;
 	
-	public StartPaused ()
-	{
-	}
-	
 	public virtual void Start () {
 		TrexGO = GameObject.FindWithTag("Trex");
 		CaveManGO = GameObject.FindWithTag("CaveMan");

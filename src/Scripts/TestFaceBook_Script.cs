@@ -5,10 +5,6 @@ using UnityEngine;
 [Serializable]
 public class TestFaceBook_Script : MonoBehaviour
 {
-	public TestFaceBook_Script ()
-	{
-	}
-	
 	public virtual void Start()
 	{
 		

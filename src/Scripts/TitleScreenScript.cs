@@ -28,11 +28,6 @@ public class TitleScreenScript : MonoBehaviour
 	public int GUIOffsetX = 0;
 	public int GUIOffsetY = 0;
 	
-	public TitleScreenScript ()
-	{
-		
-	}
-	
 	public virtual void Start () {
 		if(PlayerPrefs.GetInt("Music") == 0) MusicIcon = MusicOnTexture;
 		else MusicIcon = MusicOffTexture;
