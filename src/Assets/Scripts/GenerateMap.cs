@@ -22,7 +22,7 @@ public class GenerateMap : MonoBehaviour {
 
 
 	public void Start () {
-		GameObject Plaform = null;
+		GameObject Platform = null;
 		int InitNumber = 26;
 		int LevelNumber = MasterControlScript.Level + 1;
 		if(LevelNumber<10){InitNumber = 26 + LevelNumber*2;}
@@ -42,7 +42,7 @@ public class GenerateMap : MonoBehaviour {
 		}else{SpecPosInc = -99;}
 
 		int LCasePrev = -88;
-		int RLast = -66;int RPrewLast = -67;
+		int RLast = -66;int RPrevLast = -67;
 		for(int i = 0; i<PlfNumb;i++)
 		{
 			//---CASE--
@@ -50,23 +50,23 @@ public class GenerateMap : MonoBehaviour {
 				if(LCasePrev==caseNum && caseNum<2){caseNum=3;}
 					if(caseNum==1 & LCasePrev==0){caseNum=3;}
 			LCasePrev=caseNum;
-				if(RLast==-2 || RPrewLast==-2){caseNum=2;}
+				if(RLast==-2 || RPrevLast==-2){caseNum=2;}
 			
 			//---CHECKPOINT--
 				if(i==CheckPosInc)			
 				{
-					caseNum=-1;RPrewLast=RLast;RLast=-2;
+					caseNum=-1;RPrevLast=RLast;RLast=-2;
 				
-					Plaform = (GameObject)GameObject.Instantiate(CheckPoint);
-							Plaform.transform.position = new Vector3(PlfCount, LastPlf, 0);
+					Platform = (GameObject)GameObject.Instantiate(CheckPoint);
+							Platform.transform.position = new Vector3(PlfCount, LastPlf, 0);
 					PlfCount = PlfCount-50;
 				}
 
 			//---SPECIAL--
 				if(i==SpecPosInc)
 				{
-					Plaform = (GameObject)GameObject.Instantiate(SpecialPrebs[SpecRand]);
-							Plaform.transform.position = new Vector3(PlfCount, LastPlf, 0);
+					Platform = (GameObject)GameObject.Instantiate(SpecialPrebs[SpecRand]);
+							Platform.transform.position = new Vector3(PlfCount, LastPlf, 0);
 					if(SpecRand==0){PlfCount = PlfCount-80;}else{PlfCount = PlfCount-120;}
 				}
 							
@@ -74,28 +74,28 @@ public class GenerateMap : MonoBehaviour {
 			//0
 			if (caseNum==0){
 	
-				RPrewLast=RLast;
+				RPrevLast=RLast;
 				switch(RLast){
-					case 0: Plaform = (GameObject)GameObject.Instantiate(UpPlatformDuck50[0]); RLast = 1; break;
-					case 3: Plaform = (GameObject)GameObject.Instantiate(UpPlatformDuck50[0]); RLast = 1; break;
-					case 4: Plaform = (GameObject)GameObject.Instantiate(UpPlatformDuck50[0]); RLast = 1; break;
-					default: Plaform = (GameObject)GameObject.Instantiate(UpPlatformJump50[0]); RLast = 0;break;
+					case 0: Platform = (GameObject)GameObject.Instantiate(UpPlatformDuck50[0]); RLast = 1; break;
+					case 3: Platform = (GameObject)GameObject.Instantiate(UpPlatformDuck50[0]); RLast = 1; break;
+					case 4: Platform = (GameObject)GameObject.Instantiate(UpPlatformDuck50[0]); RLast = 1; break;
+					default: Platform = (GameObject)GameObject.Instantiate(UpPlatformJump50[0]); RLast = 0;break;
 				}
 				
-							Plaform.transform.position = new Vector3(PlfCount, LastPlf, 0);
+							Platform.transform.position = new Vector3(PlfCount, LastPlf, 0);
 						LastPlf = LastPlf + 8;
 					PlfCount = PlfCount-50;
 			}
 			//1
 			else if (caseNum==1){
-				RPrewLast=RLast;
+				RPrevLast=RLast;
 				switch(RLast){
-					case 0: Plaform = (GameObject)GameObject.Instantiate(DownPlatformDuck50[0]); RLast = 1; break;
-					case 3: Plaform = (GameObject)GameObject.Instantiate(DownPlatformDuck50[0]); RLast = 1; break;
-					case 4: Plaform = (GameObject)GameObject.Instantiate(DownPlatformDuck50[0]); RLast = 1; break;
-					default: Plaform = (GameObject)GameObject.Instantiate(DownPlatformJump50[0]); RLast = 0;break;
+					case 0: Platform = (GameObject)GameObject.Instantiate(DownPlatformDuck50[0]); RLast = 1; break;
+					case 3: Platform = (GameObject)GameObject.Instantiate(DownPlatformDuck50[0]); RLast = 1; break;
+					case 4: Platform = (GameObject)GameObject.Instantiate(DownPlatformDuck50[0]); RLast = 1; break;
+					default: Platform = (GameObject)GameObject.Instantiate(DownPlatformJump50[0]); RLast = 0;break;
 				}
-						Plaform.transform.position = new Vector3(PlfCount, LastPlf, 0);
+						Platform.transform.position = new Vector3(PlfCount, LastPlf, 0);
 					LastPlf = LastPlf - 8;
 					PlfCount = PlfCount-50;
 			}
@@ -103,12 +103,12 @@ public class GenerateMap : MonoBehaviour {
 			else if (caseNum>1){
 				//---PREOBRANDOM 0,1,2,3,4,5---
 					int PlfRand=Random.Range(0,5);
-					if(PlfRand<2){if(RLast==0 && RPrewLast==0){PlfRand=PlfRand+Random.Range(2,5);}if(RLast==1 && RPrewLast==1){PlfRand=PlfRand+Random.Range(1,4);}}else if(PlfRand==RLast){PlfRand=PlfRand+1; if(PlfRand>5){PlfRand=2;}}
+					if(PlfRand<2){if(RLast==0 && RPrevLast==0){PlfRand=PlfRand+Random.Range(2,5);}if(RLast==1 && RPrevLast==1){PlfRand=PlfRand+Random.Range(1,4);}}else if(PlfRand==RLast){PlfRand=PlfRand+1; if(PlfRand>5){PlfRand=2;}}
 					if(PlfRand>1){int RandRand = Random.Range(1,LevelNumber);
 						if(RandRand==1){
 							if(PlfRand==2 || PlfRand==3){PlfRand=0;}else{PlfRand=1;}
-							if(RLast==0 && RPrewLast==0){PlfRand=1;}
-							if(RLast==1 && RPrewLast==1){PlfRand=0;}
+							if(RLast==0 && RPrevLast==0){PlfRand=1;}
+							if(RLast==1 && RPrevLast==1){PlfRand=0;}
 						}
 					}
 					
@@ -117,14 +117,14 @@ public class GenerateMap : MonoBehaviour {
 						int RandRandRand = Random.Range(1,2 + LevelNumber*2);
 						if(RandRandRand==1)PlfRand=-1;
 					}
-					if(RLast==-2 || RPrewLast==-2){PlfRand=-1;}
+					if(RLast==-2 || RPrevLast==-2){PlfRand=-1;}
 				int SwitchTmp = PlfRand;
 				int PlfNum;
 				int PlfStep = 0;
 				switch(PlfRand)
 					{
 						case(-1): PlfNum = Random.Range(0 , FlatPlatform.Length);
-							Plaform = (GameObject)GameObject.Instantiate(FlatPlatform[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(FlatPlatform[PlfNum]);
 							
 							PlfStep = 40;
 							break;
@@ -134,49 +134,49 @@ public class GenerateMap : MonoBehaviour {
 							if(LevelNumber+1>SingleJump.Length){MaxJumpPlf=SingleJump.Length;}else{MaxJumpPlf = LevelNumber+1;}
 							PlfNum = Random.Range(0 , MaxJumpPlf);
 							
-							Plaform = (GameObject)GameObject.Instantiate(SingleJump[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(SingleJump[PlfNum]);
 							PlfStep = 40;
 							break;
 						
 						case(1):
 							PlfNum = Random.Range(0 , SingleDuck.Length);
-							Plaform = (GameObject)GameObject.Instantiate(SingleDuck[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(SingleDuck[PlfNum]);
 							PlfStep = 40;
 							break;
 						
 						case(2):
 							PlfNum = Random.Range(0 , JumpDuck.Length);
-							Plaform = (GameObject)GameObject.Instantiate(JumpDuck[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(JumpDuck[PlfNum]);
 							PlfStep = 50;
 							break;
 						
 						case(3):
 							PlfNum = Random.Range(0 , JumpJump.Length);
-							Plaform = (GameObject)GameObject.Instantiate(JumpJump[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(JumpJump[PlfNum]);
 							PlfStep = 50;
 							break;
 						
 						case(4):
 							PlfNum = Random.Range(0 , DuckJump.Length);
-							Plaform = (GameObject)GameObject.Instantiate(DuckJump[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(DuckJump[PlfNum]);
 							PlfStep = 50;
 							break;
 
 						case(5):
 							PlfNum = Random.Range(0 , DuckDuck.Length);
-							Plaform = (GameObject)GameObject.Instantiate(DuckDuck[PlfNum]);
+							Platform = (GameObject)GameObject.Instantiate(DuckDuck[PlfNum]);
 							PlfStep = 50;
 							break;
 						}
 				
-					Plaform.transform.position = new Vector3(PlfCount, LastPlf, 0);
+					Platform.transform.position = new Vector3(PlfCount, LastPlf, 0);
 				PlfCount = PlfCount-PlfStep;
-				RPrewLast = RLast;
+				RPrevLast = RLast;
 				RLast = SwitchTmp;
 			}
 		}
-		Plaform = (GameObject)GameObject.Instantiate(EndCave);
-						Plaform.transform.position = new Vector3(PlfCount, LastPlf, 0);
+		Platform = (GameObject)GameObject.Instantiate(EndCave);
+						Platform.transform.position = new Vector3(PlfCount, LastPlf, 0);
 		PlayerCharacter.ProgressMapLength = PlfCount-33;
 		System.GC.Collect();
 	}
