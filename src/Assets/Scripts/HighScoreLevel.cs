@@ -45,9 +45,9 @@ public	void Start () {
 		
 		for(int i = 0; i<10; i++)
 		{
-			if(i<9)stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t\t" + names[i].ToString()+"\n"; 
-			else stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t" + names[i].ToString()+"\n"; 
-			stringToShow2 = stringToShow2 + scre[i].ToString()+"\n"; 
+			if(i<9)stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t\t" + names[i]+"\n"; 
+			else stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t" + names[i]+"\n"; 
+			stringToShow2 = stringToShow2 + scre[i]+"\n"; 
 		}
 		TextNames.guiText.text = stringToShow1;
 		TextScores.guiText.text = stringToShow2;

@@ -42,8 +42,8 @@ public	void Start () {
 		
 		for(int i = 0; i<10; i++)
 		{
-			if(i<9)stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t\t" + names[i].ToString()+"\n"; 
-			else stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t" + names[i].ToString()+"\n"; 
+			if(i<9)stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t\t" + names[i]+"\n"; 
+			else stringToShow1 = stringToShow1 +  (i+1).ToString()  + ".\t" + names[i]+"\n"; 
 			stringToShow2 = stringToShow2 + scre[i].ToString()+"\n"; 
 		}
 		playerName = "";
@@ -92,7 +92,7 @@ public	void Update () {
 			{NewScre[i]= scre[i-1];NewNames[i]=names[i-1];}
 			else if(i==LocI)
 			{NewScre[i]=MyScore;NewNames[i]=playerName;}
-			else{NewScre[i]=scre[i];NewNames[i]=names[i].ToString();}
+			else{NewScre[i]=scre[i];NewNames[i]=names[i];}
 		}
 		for(int i = 0; i<10; i++)
 		{
