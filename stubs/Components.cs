@@ -30,6 +30,15 @@ namespace UnityEngine
 		public void Apply(bool updateMipmaps) { }
 	}
 
+	public enum EventType { Layout, Repaint }
+
+	// the event that OnGUI is called for
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type;
+	}
+
 	// draws nothing: it records what is drawn for the host, and a Button returns true in the frame the host clicks it
 	public static class GUI
 	{

@@ -89,7 +89,7 @@ namespace UnityEngine
 			return Components<MonoBehaviour>().Where(b => b.started && b.enabled).ToList();
 		}
 
-		// Start, Update, coroutines, animation, LateUpdate, OnGUI; then destroys and a pending level load
+		// Start, Update, coroutines, animation, LateUpdate, OnGUI for a Layout event (scripts that use GUI layout) and a Repaint event; then destroys and a pending level load
 		public static void Frame()
 		{
 			Time.frameCount++;
@@ -108,8 +108,11 @@ namespace UnityEngine
 			Components<Animation>().ForEach(a => a.Advance(Time.deltaTime));
 			Components<AudioSource>().ForEach(a => a.Advance(step));
 			Scripts().ForEach(b => Call(b, "LateUpdate"));
-			GUI.drawn.Clear();
-			Scripts().ForEach(b => Call(b, "OnGUI"));
+			foreach (EventType e in new[] { EventType.Layout, EventType.Repaint }) {
+				Event.current.type = e;
+				GUI.drawn.Clear();
+				Scripts().Where(b => b.useGUILayout || e == EventType.Repaint).ToList().ForEach(b => Call(b, "OnGUI"));
+			}
 			foreach (Object o in destroys) {
 				var go = o as GameObject;
 				if (go != null) {

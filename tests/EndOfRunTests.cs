@@ -41,7 +41,8 @@ public class EndOfRunTests : Game
 		Assert.Equal("High Score : 1000", Find("Text_HighScore").guiText.text);
 		Assert.Equal("Unknown", Find("Text_YourName").guiText.text);
 		Assert.Equal("Unknown", PlayerPrefs.GetString("JO_PlayerName"));
-		Assert.Contains("Lives : 0", Run("wait 2"));
+		Assert.Contains("FadeIn(Clone) draws at alpha 0.", Run("wait 1"));
+		Assert.Contains("Lives : 0", Run("wait 1"));
 		Assert.Null(Find("FadeIn(Clone)"));
 	}
 

@@ -10,7 +10,7 @@ public class FadeOut : MonoBehaviour
 
 	public void OnGUI()
 	    {
-        alpha += fadeSpeed * Time.deltaTime; 	// Apply the value to the texture's alpha value.
+        if(Event.current.type == EventType.Repaint) alpha += fadeSpeed * Time.deltaTime; 	// Apply the value to the texture's alpha value.
 		alpha = Mathf.Clamp01(alpha);
 		
 		// Set colour.a = this.alpha;
