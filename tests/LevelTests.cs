@@ -182,7 +182,9 @@ public class CheckPointAndPauseTests : Game
 		Assert.True(checkPoint.animation.IsPlaying("open") && Playing("Roar"));
 		Assert.NotNull(Find("CheckPointText(Clone)"));
 		Assert.Equal(checkPoint.transform.position.x + 5, PlayerCharacter.CheckPointRestart.x);
-		Run("wait 2.3");
+		Run("wait 1.5");
+		Assert.NotNull(Find("CheckPointText(Clone)"));
+		Run("wait 0.8");
 		Assert.Null(Find("CheckPointText(Clone)"));
 		Find("CaveMan").SendMessage("LoseLife");
 		Assert.Equal(checkPoint.transform.position.x + 5, X("CaveMan"));

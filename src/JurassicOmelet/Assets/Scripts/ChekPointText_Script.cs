@@ -19,6 +19,7 @@ public class ChekPointText_Script : MonoBehaviour {
 	
 	public void OnGUI()
 	{
+		if(Event.current.type != EventType.Repaint) return;
 	    GUI.color = new Color(1,1,1,Mathf.Clamp(TextAlpha,0,1f));
 		if(TextAlpha < 1.8f){
 			GUI.DrawTexture(new Rect(Screen.width / 2 - TextWidth,Screen.height / 2 + TextY - TextHeight,TextWidth * 2,TextHeight * 2), TextTexture);	
